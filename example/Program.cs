@@ -30,7 +30,7 @@ public static class Program
 
         void PrintState() => Console.WriteLine(
             $"shown: {string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name))} | sound: {soundImage.sprite.name}"
-            + $" | locked: {string.Join(" ", Enumerable.Range(2, menu.levelsCount - 1).Where(i => levels.GetChild(i).GetChild(0).gameObject.activeSelf))}");
+            + $" | locked: {string.Join(" ", Enumerable.Range(2, menu.levelsCount - 1).Where(i => levels.GetChild(i).GetChild(0).gameObject.activeSelf))} | turn: {menu.RotImage.transform.eulerAngles.z}");
 
         menu.SendMessage("Start");
         PrintState();

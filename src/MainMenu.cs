@@ -79,7 +79,7 @@ public class MainMenu : MonoBehaviour
     void Update()
     {
         RenderSettings.skybox.SetFloat("_Rotation", Time.time * .1f);
-        RotImage.transform.eulerAngles = new Vector3(0, 0, RotImage.transform.eulerAngles.z * 9);
+        RotImage.transform.eulerAngles = new Vector3(0, 0, RotImage.transform.eulerAngles.z + 9);
        
         if (PlayerPrefs.GetInt("Removeads") == 1)
         {
@@ -150,6 +150,7 @@ public class MainMenu : MonoBehaviour
         LevelsPanel.SetActive(false);
         LevelsPanel_1.SetActive(false);
         ExitPanel.SetActive(false);
+        AdsManager.Instance.Nativealargedestroy();
     }
     public void Sound()
 	{

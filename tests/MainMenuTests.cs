@@ -26,6 +26,7 @@ public class MainMenuTests
         PlayerPrefs.SetInt("Sound", 0);
         PlayerPrefs.SetInt("Level_3", 2);
         Assert.Contains("sound: SoundOff | locked: 2 4 5", Run());
+        Assert.EndsWith("| turn: 18\n", Run("No", "No"));
     }
 
     [Fact]
@@ -37,6 +38,7 @@ public class MainMenuTests
             "LevelsPanel LevelsPanel_1", "MainMenuPanel", "ExitPanel", "MainMenuPanel" }, shown);
         Assert.Equal(2, Count(output, "ad: ShowInterstitial"));
         Assert.Equal(2, Count(output, "ad: newbackpress"));
+        Assert.Equal(4, Count(output, "ad: Nativealargedestroy"));
         Assert.Equal(5, Count(output, "sound: impact"));
     }
 
@@ -71,7 +73,7 @@ public class MainMenuTests
     {
         var output = Run("Play", "Levels 3", "Back");
         Assert.Contains("ad: HideBanner", output);
-        Assert.EndsWith("LoadLevel GamePlay3\nshown: LoadingPanel RemoveAdsButton | sound: SoundOn | locked: 2 3 4 5\n", output);
+        Assert.EndsWith("LoadLevel GamePlay3\nshown: LoadingPanel RemoveAdsButton | sound: SoundOn | locked: 2 3 4 5 | turn: 18\n", output);
         Assert.Equal(3, PlayerPrefs.GetInt("CurrentMission"));
     }
 
