@@ -166,7 +166,7 @@ public class MainMenu : MonoBehaviour
         audioSource.PlayOneShot(impact, 0.7F);
     }
 
-    public void Levels(int a)
+    public void Levels(int level)
 	{
         AdsManager.Instance.Nativealargedestroy();
         AdsManager.Instance.HideBanner();
@@ -174,8 +174,8 @@ public class MainMenu : MonoBehaviour
 		LoadingPanel.SetActive(true);
 		LevelsPanel.SetActive(false);
         LevelsPanel_1.SetActive(false);
-        PlayerPrefs.SetInt ("CurrentMission", a);
-		Application.LoadLevel ("GamePlay"+a);
+        PlayerPrefs.SetInt ("CurrentMission", level);
+		Application.LoadLevel ("GamePlay"+level);
 	}
 
 	public void Share()
