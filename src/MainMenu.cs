@@ -53,11 +53,11 @@ public class MainMenu : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Level_" + i) == 1)
             {
-                LevelsPanel_1.gameObject.transform.GetChild(i ).transform.GetChild(0).gameObject.SetActive(true);
+                LevelsPanel_1.transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
             }
             if (PlayerPrefs.GetInt("Level_" + i) == 2)
             {
-                LevelsPanel_1.gameObject.transform.GetChild(i ).transform.GetChild(0).gameObject.SetActive(false);
+                LevelsPanel_1.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);
             }
         }
 

@@ -26,7 +26,6 @@ public class GameObject : Object
 {
     readonly List<Component> components = new();
     public GameObject(string name) { this.name = name; AddComponent<Transform>(); }
-    public GameObject gameObject => this;
     public Transform transform => GetComponent<Transform>();
     public bool activeSelf { get; private set; } = true;
     public void SetActive(bool value) => activeSelf = value;
